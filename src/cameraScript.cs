@@ -1,0 +1,44 @@
+using UnityEngine;
+using System.Collections;
+
+public class cameraScript : MonoBehaviour
+{
+	
+	public Color bgColor;
+
+	public bool blooping = true;
+
+	public virtual void Start()
+	{
+		//lerping the background color of the whole game in a seamless cycle
+		StartCoroutine("bgColorShifter");
+	}
+
+	/// <summary>
+	/// Picks a random opaque color and fades toward it, then picks another while blooping stays
+	/// true.
+	/// </summary>
+	public virtual IEnumerator bgColorShifter()
+	{
+		while(blooping)
+		{
+			bgColor.r = Random.value;
+			bgColor.g = Random.value;
+			bgColor.b = Random.value;
+			bgColor.a = 1;
+
+			Debug.Log("bgColor: "+bgColor);
+
+			float t = 0;
+			Color currentColor = Camera.main.backgroundColor;
+			while(t<1)
+			{
+				Camera.main.backgroundColor = Color.Lerp(currentColor, bgColor, t);
+				// Waits 5 seconds per step but adds only one frame's deltaTime, so a fade takes
+				// many steps; at 60 fps about 60 steps.
+				yield return new WaitForSeconds(5);
+				t+=Time.deltaTime;
+			}
+		}
+	}
+}
