@@ -50,30 +50,59 @@ public class lose : MonoBehaviour
 	{
 		// Waits a zero-length delay, resuming on a later frame.
 		yield return new WaitForSeconds(0f);
+		GameOver(1);
 	}
 
 	public virtual IEnumerator GameOverLvl2()
 	{
 		yield return new WaitForSeconds(0f);
+		GameOver(2);
 	}
 
 	public virtual IEnumerator GameOverLvl3()
 	{
 		yield return new WaitForSeconds(0f);
+		GameOver(3);
 	}
 
 	public virtual IEnumerator GameOverLvl4()
 	{
 		yield return new WaitForSeconds(0f);
+		GameOver(4);
 	}
 
 	public virtual IEnumerator GameOverLvl5()
 	{
 		yield return new WaitForSeconds(0f);
+		GameOver(5);
 	}
 
 	public virtual IEnumerator GameOverLvl6()
 	{
 		yield return new WaitForSeconds(0f);
+		GameOver(6);
+	}
+
+	/// <summary>
+	/// Ends the round: stops the controls and scoring, shows the signs and the big score, keeps the
+	/// level's best ("highScore" + level) and the best of all levels ("highScore"), and lets the
+	/// next round count from 0.
+	/// </summary>
+	public virtual void GameOver(int level)
+	{
+		gameStorage.activeGame = false;
+		spawnpoints.SetActive(false);
+		Score.SetActive(false);
+		BigScore.SetActive(true);
+		signs.SetActive(true);
+		Again.SetActive(true);
+		Menu.SetActive(true);
+		if (gameStorage.staticScore > PlayerPrefs.GetInt("highScore" + level))
+			PlayerPrefs.SetInt("highScore" + level, gameStorage.staticScore);
+		if (gameStorage.staticScore > PlayerPrefs.GetInt("highScore"))
+			PlayerPrefs.SetInt("highScore", gameStorage.staticScore);
+		gameStorage.staticScore = 0;
+		// Last, since this object is held by Character and stops with it.
+		Character.SetActive(false);
 	}
 }

@@ -53,7 +53,10 @@ public class openLvl : MonoBehaviour
 				warning5.SetActive(true);
 			}
 			else
+			{
 				Application.LoadLevel("Level5");
+				gameStorage.activeGame=true;
+			}
 		}
 		
 		
@@ -63,7 +66,10 @@ public class openLvl : MonoBehaviour
 				warning6.SetActive(true);
 			}
 			else
+			{
 				Application.LoadLevel("Level6");
+				gameStorage.activeGame=true;
+			}
 		}
 	}
 }
