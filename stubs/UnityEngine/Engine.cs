@@ -147,7 +147,6 @@ namespace UnityEngine
 			r.dead |= !more;
 			r.frame = frame;
 			r.at = time + (r.body.Current is WaitForSeconds w ? w.seconds : 0);
-			routines.RemoveAll(x => x.dead);
 		}
 
 		/// <summary>Calls a method of the behaviour by name, private ones too; one that returns IEnumerator runs as a coroutine.</summary>

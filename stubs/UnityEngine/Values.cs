@@ -9,7 +9,6 @@ namespace UnityEngine
 	{
 		public float x, y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
-		public override string ToString() => $"({x:F2}, {y:F2})";
 	}
 
 	public struct Vector3
@@ -119,8 +118,8 @@ namespace UnityEngine
 		public AddComponentMenu(string menuName) { }
 	}
 
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-	public enum KeyCode { None, Return, W }
+	public enum SendMessageOptions { DontRequireReceiver }
+	public enum TouchPhase { Began, Ended }
+	public enum KeyCode { Return, W }
 	public enum RigidbodyConstraints { None = 0, FreezePositionY = 4 }
 }
