@@ -82,7 +82,7 @@ public static class Player
 			case "show" when target == null:
 				Console.WriteLine("Scene " + Application.loadedLevelName);
 				foreach (var o in Engine.Objects.Where(o => o.activeInHierarchy))
-					Console.WriteLine("  " + o.name + (Text(o) is string text ? ": " + text : ""));
+					Console.WriteLine("  " + o.name + (o.GetComponent<Renderer>()?.enabled == false ? " (not drawn)" : Text(o) is string text ? ": " + text : ""));
 				break;
 			case "show":
 				Show(target);
@@ -102,6 +102,7 @@ public static class Player
 		var colour = o.GetComponent<Renderer>()?.material.color ?? o.GetComponent<Light>()?.color ?? o.GetComponent<Camera>()?.backgroundColor;
 		if (colour != null) Console.WriteLine("  colour " + colour);
 		if (Text(o) is string text) Console.WriteLine("  text \"" + text + "\"");
+		if (o.GetComponent<Renderer>()?.enabled == false) Console.WriteLine("  not drawn");
 		if (o.GetComponent<Animation>() is Animation animation) Console.WriteLine("  animation " + (animation.lastClip ?? "(none played)"));
 		if (o.GetComponent<AudioSource>() is AudioSource audio)
 			Console.WriteLine("  audio " + (audio.isPlaying ? "playing" : "stopped") + ", pitch " + audio.pitch + ", timeSamples " + audio.timeSamples);
