@@ -39,8 +39,8 @@ public class rotatePrisma : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Start()
 	{
-		// Resets the gameStorage index at menu start.
-		gameStorage.switchNum=1;
+		// Resets the picker index at menu start, to match level 1 shown below.
+		menuStorage.switchNum=1;
 		
 		yield return new WaitForSeconds(changeLvl);
 		if(target2.activeInHierarchy == true)
