@@ -34,10 +34,9 @@ public class cameraScript : MonoBehaviour
 			while(t<1)
 			{
 				Camera.main.backgroundColor = Color.Lerp(currentColor, bgColor, t);
-				// Waits 5 seconds per step but adds only one frame's deltaTime, so a fade takes
-				// many steps; at 60 fps about 60 steps.
-				yield return new WaitForSeconds(5);
-				t+=Time.deltaTime;
+				// One step a frame, so each fade takes 5 seconds.
+				yield return null;
+				t+=Time.deltaTime/5;
 			}
 		}
 	}
