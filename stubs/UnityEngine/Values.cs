@@ -97,6 +97,7 @@ namespace UnityEngine
 	public struct Touch
 	{
 		public TouchPhase phase;
+		public int fingerId;
 		public Vector2 position;
 	}
 
