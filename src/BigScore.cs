@@ -11,7 +11,7 @@ public class BigScore : MonoBehaviour
 	public virtual void Start()
 	{
 		
-		((TextMesh)gameObject.GetComponent(typeof(TextMesh))).text = ((TextMesh)score.GetComponent(typeof(TextMesh))).text;
+		GetComponent<TextMesh>().text = score.GetComponent<TextMesh>().text;
 		
 	}
 }

@@ -10,9 +10,9 @@ public class Hyped : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		if (((TextMesh)gameObject.GetComponent(typeof(TextMesh))).text == "10"){
+		if (GetComponent<TextMesh>().text == "10"){
 			hyped.SetActive(true);
-			((cameraRotate)Camera.main.GetComponent(typeof(cameraRotate))).enabled = true;
+			Camera.main.GetComponent<cameraRotate>().enabled = true;
 			Camera.main.GetComponent<Animation>().CrossFade("Move Hype", 0.8f);
 		}
 	}
