@@ -13,7 +13,6 @@ public class openLvl : MonoBehaviour
 	/// </summary>
 	public virtual void OnTouchDown()
 	{
-		bool item=true;
 		//based on the switchnum sent from menu storage, it will call the appropriate level
 		if (menuStorage.switchNum == 1)
 		{
@@ -34,7 +33,7 @@ public class openLvl : MonoBehaviour
 		{
 			// The lock being visible means the unlock score was not reached, so a warning shows
 			// instead of loading.
-			if (lockObj.gameObject.activeInHierarchy == item)
+			if (lockObj.activeInHierarchy)
 			{
 				warning4.SetActive(true);
 			}
@@ -48,7 +47,7 @@ public class openLvl : MonoBehaviour
 		
 		else if (menuStorage.switchNum == 5){
 			
-			if (lockObj.gameObject.activeInHierarchy == item)
+			if (lockObj.activeInHierarchy)
 			{
 				warning5.SetActive(true);
 			}
@@ -61,7 +60,7 @@ public class openLvl : MonoBehaviour
 		
 		
 		else if (menuStorage.switchNum == 6){
-			if (lockObj.gameObject.activeInHierarchy == item)
+			if (lockObj.activeInHierarchy)
 			{
 				warning6.SetActive(true);
 			}
