@@ -12,7 +12,7 @@ public class TouchButtonLogic : MonoBehaviour {
 			// Only touches just begun raycast, so one tap sends one OnTouchDown.
 			if(Input.GetTouch(i).phase == TouchPhase.Began) {
 				Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
-				if((Physics.Raycast(ray, out hit))) {
+				if(Physics.Raycast(ray, out hit)) {
 					hit.transform.gameObject.SendMessage("OnTouchDown", SendMessageOptions.DontRequireReceiver);
 					touched[Input.GetTouch(i).fingerId] = hit.transform;
 				}
@@ -21,7 +21,7 @@ public class TouchButtonLogic : MonoBehaviour {
 			if(Input.GetTouch(i).phase == TouchPhase.Ended && touched.Remove(Input.GetTouch(i).fingerId, out Transform down) && down != null) {
 				down.gameObject.SendMessage("OnTouchUp", SendMessageOptions.DontRequireReceiver);
 			}
-			++(i);
+			++i;
 		}
 	}
 

@@ -28,7 +28,7 @@ public class play : MonoBehaviour {
 	public virtual void Update() {
 		// Once tColor passes 1 the fade stops until ChangeColor resets it.
 		if(!(tColor > 1)) {
-			tColor += (Time.deltaTime / fadeTime);
+			tColor += Time.deltaTime / fadeTime;
 			// Lerping from the last written colour makes the fade ease out instead of running
 			// linearly.
 			colorStart = GetComponent<Renderer>().material.color = Color.Lerp(colorStart, colorEnd, tColor);
@@ -48,7 +48,7 @@ public class play : MonoBehaviour {
 
 	public virtual void ChangeColor() {
 		// lightcolour must not be empty or indexing throws.
-		colorEnd = lightcolour[Random.Range(0, (lightcolour).Length)];
+		colorEnd = lightcolour[Random.Range(0, lightcolour.Length)];
 		tColor = 0;
 	}
 

@@ -24,7 +24,7 @@ public class score : MonoBehaviour
 			gameStorage.staticScore++;
 			scoreText.gameObject.GetComponent<Animation>().Play("NewPoint");
 			Character.GetComponent<Animation>().Play();
-			scoreText.text = string.Empty + (gameStorage.staticScore);
+			scoreText.text = string.Empty + gameStorage.staticScore;
 			Col.gameObject.GetComponent<Animation>().Play();
 			// Disabled at once so the same obstacle cannot score twice during the delay.
 			Col.collider.enabled = false;

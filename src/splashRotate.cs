@@ -4,7 +4,7 @@ public class splashRotate : MonoBehaviour {
 
 	public virtual void Update() {
 		// Rotates 20 degrees per second regardless of frame rate.
-		transform.Rotate(0, 0, (20 * Time.deltaTime));
+		transform.Rotate(0, 0, 20 * Time.deltaTime);
 	}
 
 	public virtual void Main() {

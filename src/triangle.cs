@@ -18,13 +18,13 @@ public class triangle : MonoBehaviour {
 	}
 
 	public virtual void ChangeColor() {
-		endColor = lightcolour[Random.Range(0, (lightcolour).Length)];
+		endColor = lightcolour[Random.Range(0, lightcolour.Length)];
 		tColor = 0;
 	}
 
 	public virtual void Update() {
 		if(!(tColor > 1)) {
-			tColor += (Time.deltaTime / fadeTime);
+			tColor += Time.deltaTime / fadeTime;
 			// Eases toward endColor from the current light colour.
 			startColor = GetComponent<Light>().color = Color.Lerp(startColor, endColor, tColor);
 		}
