@@ -8,17 +8,12 @@ public class play : MonoBehaviour {
 	public GameObject sLight;
 	public Color colorStart;
 	public Color colorEnd;
-	public float fadeTime;
+	public float fadeTime = 2.5f;
 	public Color[] lightcolour;
-	public float bTime;
+	public float bTime = 1.0f;
 	public GameObject fadeScreen;
 	public GameObject TapTo;
 	private float tColor;
-
-	public play() {
-		fadeTime = 2.5f;
-		bTime = 1.0f;
-	}
 
 	public virtual void Start() {
 		// Picks a new target colour every fadeTime seconds, matching one full fade.

@@ -1,16 +1,11 @@
 using UnityEngine;
 
 public class triangle : MonoBehaviour {
-	public Color endColor;
-	public float fadeTime;
+	public Color endColor = Color.black;
+	public float fadeTime = 2.5f;
 	public Color startColor;
 	public Color[] lightcolour;
 	private float tColor;
-
-	public triangle() {
-		endColor = Color.black;
-		fadeTime = 2.5f;
-	}
 
 	public virtual void Start() {
 		// A new colour every 2 seconds while the fade takes 2.5, so fades rarely finish.
