@@ -18,8 +18,4 @@ public class SpinController : MonoBehaviour {
 	public virtual void OnTouchUp() {
 		speed = -speed;
 	}
-
-	public virtual void Main() {
-
-	}
 }

@@ -12,8 +12,4 @@ public class StartMenuMusic : MonoBehaviour {
 			Destroy(gameObject);
 		}
 	}
-
-	public virtual void Main() {
-
-	}
 }

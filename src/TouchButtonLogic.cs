@@ -24,8 +24,4 @@ public class TouchButtonLogic : MonoBehaviour {
 			++i;
 		}
 	}
-
-	public virtual void Main() {
-
-	}
 }

@@ -16,8 +16,4 @@ public class Tutorial_NO : MonoBehaviour {
         Yes.SetActive(false);
         gameObject.SetActive(false);
     }
-
-    public virtual void Main() {
-
-    }
 }

@@ -11,8 +11,4 @@ public class Tutorial_YES : MonoBehaviour {
         HowTo.SetActive(true);
         Tuto.SetActive(false);
     }
-
-    public virtual void Main() {
-
-    }
 }

@@ -11,8 +11,4 @@ public class goBackTitle : MonoBehaviour {
 		infoObj.SetActive(false);
 		titObj.SetActive(true);
 	}
-
-	public virtual void Main() {
-
-	}
 }

@@ -11,8 +11,4 @@ public class goBackTitleHowTo : MonoBehaviour {
 		howTo.SetActive(false);
 		titObj.SetActive(true);
 	}
-
-	public virtual void Main() {
-
-	}
 }

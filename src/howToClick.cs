@@ -11,8 +11,4 @@ public class howToClick : MonoBehaviour {
 		howObj.SetActive(true);
 		titObj.SetActive(false);
 	}
-
-	public virtual void Main() {
-
-	}
 }

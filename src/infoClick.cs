@@ -11,8 +11,4 @@ public class infoClick : MonoBehaviour {
 		infoObj.SetActive(true);
 		titObj.SetActive(false);
 	}
-
-	public virtual void Main() {
-
-	}
 }

@@ -46,8 +46,4 @@ public class play : MonoBehaviour {
 		colorEnd = lightcolour[Random.Range(0, lightcolour.Length)];
 		tColor = 0;
 	}
-
-	public virtual void Main() {
-
-	}
 }

@@ -6,8 +6,4 @@ public class splashRotate : MonoBehaviour {
 		// Rotates 20 degrees per second regardless of frame rate.
 		transform.Rotate(0, 0, 20 * Time.deltaTime);
 	}
-
-	public virtual void Main() {
-
-	}
 }

@@ -7,8 +7,4 @@ public class splashScore : MonoBehaviour {
 		// Shows 0 when no high score has been saved.
 		highScore.text = string.Empty + PlayerPrefs.GetInt("highScore");
 	}
-
-	public virtual void Main() {
-
-	}
 }

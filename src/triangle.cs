@@ -24,8 +24,4 @@ public class triangle : MonoBehaviour {
 			startColor = GetComponent<Light>().color = Color.Lerp(startColor, endColor, tColor);
 		}
 	}
-
-	public virtual void Main() {
-
-	}
 }
